@@ -79,7 +79,8 @@ namespace QRCodeCom
 
       ImageFormat format = GetImageFormat(aImageFormat);
 
-      qrCodeImage.Save(aFilePath, format);
+      using (qrCodeImage)
+        qrCodeImage.Save(aFilePath, format);
   }
 
 
@@ -89,6 +90,7 @@ namespace QRCodeCom
 
       ImageFormat format = GetImageFormat(aImageFormat);
 
+      using (qrCodeImage)
       using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
       {
         qrCodeImage.Save(ms, format);

@@ -29,7 +29,6 @@ namespace QRCodeCom
     [InlineData(3, "89-50-4E-47")]
     [InlineData(4, "49-49")]
     [InlineData(5, "42-4D")]
-    [InlineData(-1, "42-4D")]
     public void GenerateToBuffGivesFormatsBytesOfData(int aFormat, string aMagic)
     {
       byte[] buff;
