@@ -22,11 +22,9 @@ namespace QRCodeCom
       QRCodeWriter writer = new QRCodeWriter();
 
       // Width and height are both aSize, so the image is always square.
-      ByteMatrix ByteMatrix = writer.encode(aData, BarcodeFormat.QR_CODE, aSize, aSize);
+      ByteMatrix matrix = writer.encode(aData, BarcodeFormat.QR_CODE, aSize, aSize);
 
-      Bitmap qrCodeImage = ByteMatrix.ToBitmap();
-
-      return qrCodeImage;
+      return matrix.ToBitmap();
  
     }
 
