@@ -15,7 +15,7 @@ namespace QRCodeCom
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Guid("E5DAAE10-9ABA-4859-9836-97F168F21BF7")]
-  public class QRCodeCom :  QRCodeComInterface
+  public class QRCodeCom : QRCodeComInterface
   {
     private Bitmap GenerateQRCode(string aData, int aSize)
     {
@@ -65,7 +65,7 @@ namespace QRCodeCom
         case (int)QRCodeImageFormat.eTiff:
           format = ImageFormat.Tiff;
           break;
-     }
+      }
 
       return format;
 
@@ -79,7 +79,7 @@ namespace QRCodeCom
 
       using (qrCodeImage)
         qrCodeImage.Save(aFilePath, format);
-  }
+    }
 
 
     public void GenerateToBuff(out byte[] aBuff, string aData, int aSize, int aImageFormat)
@@ -99,6 +99,6 @@ namespace QRCodeCom
       }
 
     }
-}
+  }
 
 }
